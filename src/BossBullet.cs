@@ -1,0 +1,52 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BossBullet : MonoBehaviour
+{
+    public float speed;
+
+    Vector3 direction;
+
+    public Rigidbody2D rb2D;
+    public bool shoot;
+    public Animator animator;
+    public GameObject prefab;
+
+    public BossBullet()
+    {
+        speed = 10.0f;
+        direction = Vector3.right;
+    }
+    public virtual void Start()
+    {
+        // Replaces any Inspector references with the components on this object.
+        rb2D = GetComponent<Rigidbody2D>();
+        animator = GetComponent<Animator>();
+    }
+    public virtual void Update()
+    {
+        float vertival = Input.GetAxis("Vertical") * speed;
+        vertival *= Time.deltaTime;
+        // Per-frame translate, not time-scaled: 0.2 units right each frame.
+        transform.Translate(0.2f, 0, 0);
+    }
+    public virtual void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "Player" || col.gameObject.tag == "obj" || col.gameObject.tag == "zimen")
+        {
+            // Hits on Player, obj or zimen cost one life point and consume the bullet.
+            col.gameObject.SendMessage("ApplyDamage", 1, SendMessageOptions.DontRequireReceiver);
+
+            GameObject bum = Instantiate(prefab) as GameObject;
+            bum.transform.position = transform.position;
+            Destroy(gameObject);
+        }
+    }
+    public virtual void SetDirection(Vector3 dir)
+    {
+        direction = dir;
+    }
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BossBullet2 : MonoBehaviour
+{
+    public float speed;
+
+    Vector3 direction;
+
+    public Rigidbody2D rb2D;
+    public bool shoot;
+    public Animator animator;
+    public GameObject prefab;
+
+    public BossBullet2()
+    {
+        speed = 10.0f;
+        direction = Vector3.right;
+    }
+    public virtual void Start()
+    {
+        // Replaces any Inspector references with the components on this object.
+        rb2D = GetComponent<Rigidbody2D>();
+        animator = GetComponent<Animator>();
+    }
+    public virtual void Update()
+    {
+        float vertival = Input.GetAxis("Vertical") * speed;
+        vertival *= Time.deltaTime;
+        // Per-frame step, not time-scaled: 0.2 units left each frame, so 12 units a second at 60
+        // fps.
+        transform.Translate(-0.2f, 0, 0);
+    }
+    public virtual void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "Player" || col.gameObject.tag == "obj" || col.gameObject.tag == "zimen")
+        {
+            // The impact effect spawns at the bullet's last position before it is destroyed.
+            col.gameObject.SendMessage("ApplyDamage", 1, SendMessageOptions.DontRequireReceiver);
+
+            GameObject bum = Instantiate(prefab) as GameObject;
+            bum.transform.position = transform.position;
+            Destroy(gameObject);
+        }
+    }
+    public virtual void SetDirection(Vector3 dir)
+    {
+        direction = dir;
+    }
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BossMove : MonoBehaviour
+{
+    public bool move;
+
+    public float jumpTime;
+    public float jumpRate;
+
+    public virtual void Update()
+    {
+        bool k = true;
+        jumpTime += Time.deltaTime;
+        // move is never reset, so the slide continues for good once it starts.
+        if (jumpTime > jumpRate)
+            move = true;
+
+        if (move == k)
+        {
+            Vector3 temp;
+            float n;
+
+            temp = transform.position;
+
+            // Fixed 0.1 units per frame, so 6 units a second at 60 fps.
+            n = transform.position.x + 0.1f;
+
+            temp.x = n;
+            transform.position = temp;
+        }
+    }
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BulletTime : MonoBehaviour
+{
+
+    public AudioSource attackAudio;
+    public AudioClip attacks;
+    public float attackAudioTime;
+
+    void Start()
+    {
+        // Scheduled before fetching the AudioSource, but it only fires 0.5 s later.
+        Invoke("DelayMethod", 0.5f);
+        attackAudio = GetComponent<AudioSource>();
+    }
+    public virtual void Update()
+    {
+        // PlayOneShot stacks a new copy every frame; attackAudioTime is its volume scale.
+        attackAudio.PlayOneShot(attacks, attackAudioTime);
+    }
+    public virtual void DelayMethod()
+    {
+
+        Destroy(gameObject);
+    }
+    public virtual void Main()
+    {
+    }
+}

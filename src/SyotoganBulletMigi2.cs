@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Spread-shot bullet that moves right and slightly upward; ground does not stop it.
+/// </summary>
+public class SyotoganBulletMigi2 : MonoBehaviour {
+
+	public float speed = 10.0f;
+	private Vector3 direction = Vector3.right;
+	public Rigidbody2D rb2D;
+
+	public GameObject prefab;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// get the input values
+		float v = Input.GetAxis( "Vertical" ) * speed;
+		// convert the values to meters per second, not frames per update
+		v *= Time.deltaTime;
+		// basic movement
+		transform.Translate(0.2f, 0.05f, 0);
+	}
+
+	void OnTriggerEnter2D(Collider2D col) {
+		// Only "Player" and "obj" end this bullet; it ignores "zimen".
+		if (col.gameObject.tag == "Player" || col.gameObject.tag == "obj") {
+			col.gameObject.SendMessage ("ApplyDamage", 1, SendMessageOptions.DontRequireReceiver);
+			GameObject go = Instantiate (prefab) as GameObject;
+			go.transform.position = transform.position;
+			Destroy (gameObject);
+		}
+	}
+
+	public void SetDirection( Vector3 dir )
+	{
+		direction = dir;
+	}
+}

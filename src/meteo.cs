@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class meteo : MonoBehaviour
+{
+	public float speed;
+	private Vector3 direction;
+	public Rigidbody2D rb2D;
+	public bool shoot;
+	public Animator animator;
+	public GameObject prefab;
+	public AudioSource attackAudio;
+	public AudioClip attacks;
+	public float attackAudioTime;
+	public meteo()
+	{
+		speed = 10f;
+		direction = Vector3.right;
+	}
+
+	public virtual void Start()
+	{
+		rb2D = (Rigidbody2D) GetComponent(typeof(Rigidbody2D));
+		animator = (Animator) GetComponent(typeof(Animator));
+		attackAudio = (AudioSource) GetComponent(typeof(AudioSource));
+	}
+
+	public virtual void Update()
+	{
+		float dir = default(float);
+		dir = Input.GetAxis("Vertical") * speed;
+		dir *= Time.deltaTime;
+		// Falls a fixed 0.2 units per frame, not scaled by deltaTime.
+		transform.Translate(0, - 0.2f, 0);
+		// The sound is started again every frame the meteor exists.
+		attackAudio.PlayOneShot(attacks, attackAudioTime);
+	}
+
+	public virtual void OnTriggerEnter2D(Collider2D col)
+	{
+		GameObject meteoEffect = null;
+		// The meteor breaks on the player, obj or ground, spawning an effect 0.5 above it and
+		// nearer the camera, and deals no damage here.
+		if (((Component) col).gameObject.tag == "Player" || ((Component) col).gameObject.tag == "obj" || ((Component) col).gameObject.tag == "zimen")
+		{
+			meteoEffect = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) prefab);
+			meteoEffect.transform.position = transform.position + new Vector3(0, 0.5f, - 1);
+			UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		}
+	}
+
+	public virtual void SetDirection(Vector3 dir)
+	{
+		direction = dir;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

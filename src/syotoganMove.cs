@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves its object left by a fixed 0.2 units every frame.
+/// </summary>
+public class syotoganMove : MonoBehaviour {
+	
+	public float speed = 1;
+	private Vector3 direction = Vector3.right;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// get the input values
+		float v = Input.GetAxis( "Vertical" ) * speed;
+		// convert the values to meters per second, not frames per update
+		v *= Time.deltaTime;
+		// basic movement
+		transform.Translate(-0.2f, 0, 0);
+	}
+}
