@@ -77,6 +77,7 @@ public class gurune : MonoBehaviour
 
 	public virtual void Dead()
 	{
+		ScoreSystem.score += score;
 		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
 	}
 

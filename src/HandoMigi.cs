@@ -73,6 +73,7 @@ public class HandoMigi : MonoBehaviour
 
 	public virtual void Dead()
 	{
+		ScoreSystem.score += score;
 		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
 	}
 

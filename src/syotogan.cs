@@ -63,12 +63,13 @@ public class syotogan : MonoBehaviour {
 	{
 		life -= damage;
 		// The turret is destroyed when life reaches zero or less, so overkill damage still kills
-		// it once. The score field is never awarded.
+		// it once.
 		if(life <= 0)Dead();
 	}
 	
 	public virtual void Dead()
 	{
+		ScoreSystem.score += score;
 		Destroy (gameObject);
 	}
 

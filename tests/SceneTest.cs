@@ -42,4 +42,47 @@ public abstract class SceneTest
 	}
 
 	protected static int Count(string name) => SceneManager.objects.Count(o => o.name == name);
+
+	// Hands the script a new hidden object, named after the field, for each field named.
+	protected static GameObject[] Hidden(object script, params string[] fields) => fields.Select(field =>
+	{
+		var go = Make(field, 0, 0);
+		go.SetActive(false);
+		script.GetType().GetField(field).SetValue(script, go);
+		return go;
+	}).ToArray();
+
+	protected static string Shown(GameObject[] objects) => string.Join(" ", objects.Where(o => o.activeSelf).Select(o => o.name));
+
+	// Each shot flies its own step a frame; it stops on "zimen" or not, and on the player it costs 1
+	// life, leaves its impact prefab where it was and is gone.
+	protected static void CheckShots(params (Type type, float dx, float dy, bool stopsOnGround)[] shots)
+	{
+		foreach (var (type, dx, dy, stopsOnGround) in shots)
+		{
+			SceneManager.Clear();
+			var player = PlayerObject(0, 10);
+			var ground = Make("zimen", 0, -10, typeof(BoxCollider2D));
+			var impact = SceneManager.Prefab(Make("impact", 0, 0));
+			GameObject Shot(float x, float y)
+			{
+				var shot = Trigger(Make("shot", x, y, type, typeof(Rigidbody2D), typeof(BoxCollider2D)));
+				type.GetField("prefab").SetValue(shot.GetComponent(type), impact);
+				return shot;
+			}
+			var flying = Shot(0, 0);
+			Play(1);
+			Assert.Equal(dx, flying.transform.position.x, 3);
+			Assert.Equal(dy, flying.transform.position.y, 3);
+			flying.transform.position = ground.transform.position;
+			Play(1);
+			Assert.Equal(stopsOnGround, !SceneManager.objects.Contains(flying));
+			var hit = Shot(0, 10);
+			Play(1);
+			Assert.Equal(9f, Player.life);
+			Assert.DoesNotContain(hit, SceneManager.objects);
+			Assert.Equal(0f, SceneManager.objects.Last(o => o.name == "impact").transform.position.x);
+			Assert.Equal(10f, SceneManager.objects.Last(o => o.name == "impact").transform.position.y);
+		}
+	}
 }
