@@ -27,7 +27,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) => SceneManager.Later(t, (GameObject)obj, () => Destroy(obj));
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public class GameObject : Object
 	{
@@ -62,14 +62,11 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
-		// Calls the method on every MonoBehaviour of the object, disabled ones too.
+		// Calls the method on every MonoBehaviour of the object that has it, disabled ones too.
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
-			bool received = false;
 			foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
-				received |= SceneManager.Call(behaviour, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				throw new MissingMethodException(name, methodName);
+				SceneManager.Call(behaviour, methodName, value);
 		}
 
 		public static GameObject Find(string name) => SceneManager.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
@@ -201,8 +198,7 @@ namespace UnityEngine.SceneManagement
 				Call(behaviour, "FixedUpdate");
 			Contacts();
 			foreach (var behaviour in Running())
-				if (behaviour.enabled)
-					Call(behaviour, "Update");
+				Call(behaviour, "Update");
 			foreach (var timer in timers.ToList())
 				if (timer.due <= Time.time && timers.Remove(timer) && !timer.owner.destroyed)
 					timer.act();
@@ -211,18 +207,17 @@ namespace UnityEngine.SceneManagement
 			Input.keysDown.Clear();
 		}
 
-		static List<MonoBehaviour> Running() =>
-			objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+		// The scripts that are running when their turn comes: a script disabled earlier in the frame misses it.
+		static IEnumerable<MonoBehaviour> Running() =>
+			objects.ToList().Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled);
 
 		// Calls a method found by name, public or private, converting the arguments to its parameters.
-		internal static bool Call(object target, string method, params object[] args)
+		internal static void Call(object target, string method, params object[] args)
 		{
 			var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m == null)
-				return false;
-			var values = m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(args[i]) ? args[i] : Convert.ChangeType(args[i], p.ParameterType));
-			m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, values.ToArray(), null);
-			return true;
+			if (m != null)
+				m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, m.GetParameters()
+					.Select((p, i) => p.ParameterType.IsInstanceOfType(args[i]) ? args[i] : Convert.ChangeType(args[i], p.ParameterType)).ToArray(), null);
 		}
 
 		// Boxes that overlap or touch are in contact, where at least one of the two has a Rigidbody2D.
