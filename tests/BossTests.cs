@@ -35,11 +35,10 @@ public class BossTests : SceneTest
 	[Fact]
 	public void BossGaugeShowsTheObjectsItsCodeSetsForLife50_23And0()
 	{
-		var fields = new[] { "obj" }.Concat(Enumerable.Range(2, 10).Select(i => "obj" + i)).ToArray();
 		foreach (var (life, shown) in new[] { (50f, "obj"), (23f, "obj6"), (0f, "obj11") })
 		{
 			SceneManager.Clear();
-			var gauge = Hidden(Make("gauge", 0, 0, typeof(BosuLifeConut)).GetComponent<BosuLifeConut>(), fields);
+			var gauge = Hidden(Make("gauge", 0, 0, typeof(BosuLifeConut)).GetComponent<BosuLifeConut>(), Gauge);
 			Bosu.life = life;
 			Play(1);
 			Assert.Equal(shown, Shown(gauge));

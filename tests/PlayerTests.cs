@@ -21,11 +21,6 @@ public class PlayerTests : SceneTest
 		Play(1);
 		Assert.Equal(0f, player.GetComponent<Animator>().GetFloat("Speed_h"));
 	}
-}
-
-public class PlayerJobTests : SceneTest
-{
-	static readonly string[] Gauge = new[] { "obj" }.Concat(Enumerable.Range(2, 10).Select(i => "obj" + i)).ToArray();
 
 	[Fact]
 	public void ClimbInsideALadderWithGravityOffAndDownOnlyWhenAirborne()

@@ -10,6 +10,9 @@ using Xunit;
 // Each test builds the smallest scene for its job on the stand-in engine and runs it frame by frame.
 public abstract class SceneTest
 {
+	// The fields obj, obj2 ... obj11 of the life gauges.
+	protected static readonly string[] Gauge = new[] { "obj" }.Concat(Enumerable.Range(2, 10).Select(i => "obj" + i)).ToArray();
+
 	protected SceneTest() => SceneManager.Clear();
 
 	protected static GameObject Make(string tag, float x, float y, params Type[] types)
