@@ -37,11 +37,8 @@ public class BossTests : SceneTest
 	{
 		foreach (var (life, shown) in new[] { (50f, "obj"), (23f, "obj6"), (0f, "obj11") })
 		{
-			SceneManager.Clear();
-			var gauge = Hidden(Make("gauge", 0, 0, typeof(BosuLifeConut)).GetComponent<BosuLifeConut>(), Gauge);
 			Bosu.life = life;
-			Play(1);
-			Assert.Equal(shown, Shown(gauge));
+			Assert.Equal(shown, ShownAfterAFrame(typeof(BosuLifeConut), Gauge));
 		}
 	}
 

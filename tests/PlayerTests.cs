@@ -160,13 +160,9 @@ public class PlayerTests : SceneTest
 	{
 		foreach (var (life, shown, shown2) in new[] { (10f, "obj", "obj"), (7f, "obj2 obj3 obj4", "obj4"), (0f, string.Join(" ", Gauge.Skip(1)), "obj11") })
 		{
-			SceneManager.Clear();
-			var gauge = Hidden(Make("gauge", 0, 0, typeof(LifeConut)).GetComponent<LifeConut>(), Gauge);
-			var gauge2 = Hidden(Make("gauge2", 0, 0, typeof(LifeConut2)).GetComponent<LifeConut2>(), Gauge);
 			Player.life = life;
-			Play(1);
-			Assert.Equal(shown, Shown(gauge));
-			Assert.Equal(shown2, Shown(gauge2));
+			Assert.Equal(shown, ShownAfterAFrame(typeof(LifeConut), Gauge));
+			Assert.Equal(shown2, ShownAfterAFrame(typeof(LifeConut2), Gauge));
 		}
 	}
 

@@ -57,6 +57,15 @@ public abstract class SceneTest
 
 	protected static string Shown(GameObject[] objects) => string.Join(" ", objects.Where(o => o.activeSelf).Select(o => o.name));
 
+	// What the script shows after one frame in a new scene, handed a hidden object for each field.
+	protected static string ShownAfterAFrame(Type script, string[] fields)
+	{
+		SceneManager.Clear();
+		var objects = Hidden(Make("display", 0, 0, script).GetComponent(script), fields);
+		Play(1);
+		return Shown(objects);
+	}
+
 	// Each shot flies its own step a frame; it stops on "zimen" or not, and on the player it costs 1
 	// life, leaves its impact prefab where it was and is gone.
 	protected static void CheckShots(params (Type type, float dx, float dy, bool stopsOnGround)[] shots)

@@ -55,11 +55,8 @@ public class StageTests : SceneTest
 	{
 		foreach (var (time, shown) in new[] { (50f, "obj0 obj50"), (37f, "obj7 obj30"), (5f, "obj5") })
 		{
-			SceneManager.Clear();
-			var digits = Hidden(Make("digits", 0, 0, typeof(dasyutu)).GetComponent<dasyutu>(), Digits);
 			dasyutuCount.dasyutuTime = time;
-			Play(1);
-			Assert.Equal(shown, Shown(digits));
+			Assert.Equal(shown, ShownAfterAFrame(typeof(dasyutu), Digits));
 		}
 		SceneManager.Clear();
 		var count = PlayerObject().AddComponent<dasyutuCount>();
