@@ -88,7 +88,7 @@ void Stage()
 
 	player = Make("Player", "Player", 0, 0, typeof(Player), typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
 	var p = player.GetComponent<Player>();
-	(p.spd, p.cooltime, p.thrust, p.shootB, p.prefab) = (0.1f, 0.3f, 300, KeyCode.Z, bullet);
+	(p.spd, p.cooltime, p.thrust, p.shootB, p.prefab) = (6, 0.3f, 300, KeyCode.Z, bullet);
 	Make("Main Camera", "MainCamera", 0, 0, typeof(cr), typeof(Curorlock)).GetComponent<cr>().Player = player;
 	Box(Make("ground", "zimen", 0, -1, typeof(BoxCollider2D)), 100, 1);
 	Box(Make("ladder", "hasigo", 3, 1.5f, typeof(BoxCollider2D)), 1, 4, true);

@@ -13,11 +13,11 @@ public class BulletTime : MonoBehaviour
         // Scheduled before fetching the AudioSource, but it only fires 0.5 s later.
         Invoke("DelayMethod", 0.5f);
         attackAudio = GetComponent<AudioSource>();
+        // One shot of the sound when the object appears; attackAudioTime is its volume scale.
+        attackAudio.PlayOneShot(attacks, attackAudioTime);
     }
     public virtual void Update()
     {
-        // PlayOneShot stacks a new copy every frame; attackAudioTime is its volume scale.
-        attackAudio.PlayOneShot(attacks, attackAudioTime);
     }
     public virtual void DelayMethod()
     {

@@ -22,11 +22,14 @@ public class LifeConut2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The checks count up from 0 to 10, each hiding the previous object, so the highest threshold
-	/// reached wins; with life 4 obj7 stays shown.
+	/// Every object is hidden first; the checks then count up from 0 to 10, each hiding the previous
+	/// object, so the highest threshold reached wins; with life 4 only obj7 is shown.
 	/// </summary>
 	public virtual void Update()
 	{
+		foreach (GameObject shown in new GameObject[] { obj, obj2, obj3, obj4, obj5, obj6, obj7, obj8, obj9, obj10, obj11 })
+			shown.SetActive(false);
+
 		// Any life of zero or above shows obj11 first.
 		if (!(Player.life < 0))
 			obj11.SetActive(true);

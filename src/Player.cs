@@ -61,13 +61,13 @@ public class Player : MonoBehaviour {
 	// Update is called once per frame移動に関するやつ
 	public virtual void Update () {	
 		if(Input.GetAxisRaw("Horizontal") < 0){
-			// Horizontal movement moves the transform directly by spd per frame, with no
-			// deltaTime, so walking speed depends on frame rate.
-			transform.position = new Vector3(transform.position.x - spd, transform.position.y, transform.position.z);
+			// Horizontal movement moves the transform directly by spd per second, scaled by
+			// deltaTime, so walking speed is the same at any frame rate.
+			transform.position = new Vector3(transform.position.x - spd * Time.deltaTime, transform.position.y, transform.position.z);
 			sr.flipX = true;
 			animator.SetFloat ("Speed_h",spd);//x方向の移動スピード
 		}else if(Input.GetAxisRaw("Horizontal") > 0){
-			transform.position = new Vector3(transform.position.x + spd, transform.position.y, transform.position.z);
+			transform.position = new Vector3(transform.position.x + spd * Time.deltaTime, transform.position.y, transform.position.z);
 			sr.flipX = false;
 			animator.SetFloat ("Speed_h",spd);//x方向の移動スピード
 		}else{
@@ -78,13 +78,13 @@ public class Player : MonoBehaviour {
 		
 		
 		if(Input.GetAxisRaw("Vertical") > 0 && hasigoStay == true){
-			transform.position = new Vector3(transform.position.x,transform.position.y + spd,transform.position.z);//y方向の移動スピード
+			transform.position = new Vector3(transform.position.x,transform.position.y + spd * Time.deltaTime,transform.position.z);//y方向の移動スピード
 		}
 		
 		// The player can only climb down while airborne on a ladder, which stops them pushing down
 		// into the ground.
 		if(Input.GetAxisRaw("Vertical") < 0 && hasigoStay == true &&  isGrounded == false){
-			transform.position = new Vector3(transform.position.x,transform.position.y - spd,transform.position.z);//y方向の移動スピード
+			transform.position = new Vector3(transform.position.x,transform.position.y - spd * Time.deltaTime,transform.position.z);//y方向の移動スピード
 		}
 		
 		
@@ -153,8 +153,7 @@ public class Player : MonoBehaviour {
 	public virtual void OnCollisionStay2D (Collision2D other) 
 	{
 		
-		// "goal" counts as ground only while staying on it, and leaving it never clears
-		// isGrounded.
+		// "goal" counts as ground only while staying on it.
 		if(other.gameObject.tag == "zimen" || other.gameObject.tag == "obj" || other.gameObject.tag == "goal"){
 			
 			
@@ -166,7 +165,7 @@ public class Player : MonoBehaviour {
 	
 	public virtual void OnCollisionExit2D (Collision2D other) {
 
-		if (other.gameObject.tag == "zimen" || other.gameObject.tag == "obj" ) {
+		if (other.gameObject.tag == "zimen" || other.gameObject.tag == "obj" || other.gameObject.tag == "goal") {
 			isGrounded = false;
 		}
 	}

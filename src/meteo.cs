@@ -23,6 +23,8 @@ public class meteo : MonoBehaviour
 		rb2D = (Rigidbody2D) GetComponent(typeof(Rigidbody2D));
 		animator = (Animator) GetComponent(typeof(Animator));
 		attackAudio = (AudioSource) GetComponent(typeof(AudioSource));
+		// The sound is started once, when the meteor appears.
+		attackAudio.PlayOneShot(attacks, attackAudioTime);
 	}
 
 	public virtual void Update()
@@ -32,8 +34,6 @@ public class meteo : MonoBehaviour
 		dir *= Time.deltaTime;
 		// Falls a fixed 0.2 units per frame, not scaled by deltaTime.
 		transform.Translate(0, - 0.2f, 0);
-		// The sound is started again every frame the meteor exists.
-		attackAudio.PlayOneShot(attacks, attackAudioTime);
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D col)

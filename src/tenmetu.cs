@@ -3,11 +3,11 @@ using UnityEngine;
 public class tenmetu : MonoBehaviour {
 	public GameObject obj;
 	/// <summary>
-	/// Static, so every instance counts down and resets this one shared value.
+	/// Static, so every instance counts up and resets this one shared value.
 	/// </summary>
 	public static float tenmetuTime = 5;
 	void Update () {
-		tenmetuTime -= Time.deltaTime;
+		tenmetuTime += Time.deltaTime;
 		if (!(tenmetuTime<=3)) {
 			obj.SetActive (true);
 		}

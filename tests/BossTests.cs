@@ -164,7 +164,7 @@ public class BossTests : SceneTest
 		var sound = Make("sound", 0, 0, typeof(BulletTime), typeof(AudioSource));
 		Play(28);
 		Assert.Equal(3, SceneManager.objects.Count);
-		Assert.Equal(28, sound.GetComponent<AudioSource>().played.Count);
+		Assert.Single(sound.GetComponent<AudioSource>().played);
 		Play(4);
 		Assert.Equal(new[] { busu }, SceneManager.objects);
 		Play(140);

@@ -124,7 +124,7 @@ public class EnemyTests : SceneTest
 		Assert.Equal(new Vector3(0, 9, -1), falling.transform.position);
 		Play(2);
 		Assert.Equal(8.6f, falling.transform.position.y, 3);
-		Assert.Equal(2, falling.GetComponent<AudioSource>().played.Count);
+		Assert.Single(falling.GetComponent<AudioSource>().played);
 		falling.transform.position = new Vector3(50, 0, 0);
 		Play(1);
 		Assert.DoesNotContain(falling, SceneManager.objects);

@@ -7,15 +7,19 @@ using Xunit;
 public class PlayerTests : SceneTest
 {
 	[Fact]
-	public void WalkMovesSpdAFrameFacingTheWayWalked()
+	public void WalkMovesSpdASecondAtAnyFrameRateFacingTheWayWalked()
 	{
 		var player = PlayerObject();
-		player.GetComponent<Player>().spd = 0.1f;
+		player.GetComponent<Player>().spd = 6;
 		Play(10, "Horizontal", 1);
 		Assert.Equal(1f, player.transform.position.x, 3);
 		Assert.False(player.GetComponent<SpriteRenderer>().flipX);
-		Assert.Equal(0.1f, player.GetComponent<Animator>().GetFloat("Speed_h"));
-		Play(10, "Horizontal", -1);
+		Assert.Equal(6f, player.GetComponent<Animator>().GetFloat("Speed_h"));
+		for (int i = 0; i < 20; i++)
+		{
+			Input.axes["Horizontal"] = -1;
+			SceneManager.Frame(1 / 120f);
+		}
 		Assert.Equal(0f, player.transform.position.x, 3);
 		Assert.True(player.GetComponent<SpriteRenderer>().flipX);
 		Play(1);
@@ -28,7 +32,7 @@ public class PlayerTests : SceneTest
 		var player = PlayerObject();
 		var p = player.GetComponent<Player>();
 		var rb = player.GetComponent<Rigidbody2D>();
-		p.spd = 0.1f;
+		p.spd = 6;
 		var ladder = Trigger(Make("hasigo", 5, 0, typeof(BoxCollider2D)));
 		Play(2, "Vertical", 1);
 		Assert.Equal(0f, player.transform.position.y);
@@ -79,7 +83,7 @@ public class PlayerTests : SceneTest
 	{
 		var player = PlayerObject();
 		var p = player.GetComponent<Player>();
-		(p.cooltime, p.shootB) = (0.5f, KeyCode.Z);
+		(p.cooltime, p.shootB, p.spd) = (0.5f, KeyCode.Z, 60);
 		p.prefab = SceneManager.Prefab(Make("bullet", 0, 0, typeof(Bullet), typeof(Rigidbody2D)));
 		Play(1, "Horizontal", -1);
 		Play(1, key: "z");
@@ -156,7 +160,7 @@ public class PlayerTests : SceneTest
 	}
 
 	[Fact]
-	public void LifeGaugesShowTheObjectsTheirCodeSetsForLife10_7And0()
+	public void LifeGaugesShowTheObjectsTheirCodeSetsForLife10_7And0AndWhenItDrops()
 	{
 		foreach (var (life, shown, shown2) in new[] { (10f, "obj", "obj"), (7f, "obj2 obj3 obj4", "obj4"), (0f, string.Join(" ", Gauge.Skip(1)), "obj11") })
 		{
@@ -164,6 +168,13 @@ public class PlayerTests : SceneTest
 			Assert.Equal(shown, ShownAfterAFrame(typeof(LifeConut), Gauge));
 			Assert.Equal(shown2, ShownAfterAFrame(typeof(LifeConut2), Gauge));
 		}
+		SceneManager.Clear();
+		var objects = Hidden(Make("display", 0, 0, typeof(LifeConut2)).GetComponent<LifeConut2>(), Gauge);
+		Player.life = 10;
+		Play(1);
+		Player.life = 4;
+		Play(1);
+		Assert.Equal("obj7", Shown(objects));
 	}
 
 	[Fact]

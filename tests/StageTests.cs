@@ -136,7 +136,7 @@ public class StageTests : SceneTest
 	}
 
 	[Fact]
-	public void BlinkHidesObjAndStopsFromTenmetuTime5()
+	public void BlinkShowsObjFrom3To4SecondsOfEvery4()
 	{
 		var blink = Make("blink", 0, 0, typeof(tenmetu)).GetComponent<tenmetu>();
 		blink.obj = Make("obj", 0, 0);
@@ -144,9 +144,11 @@ public class StageTests : SceneTest
 		Play(1);
 		Assert.False(blink.obj.activeSelf);
 		Assert.Equal(0f, tenmetu.tenmetuTime);
-		blink.obj.SetActive(true);
-		Play(1);
-		Assert.True(blink.obj.activeSelf);
+		foreach (var shown in new[] { true, false, true })
+		{
+			Play(shown ? 185 : 60);
+			Assert.Equal(shown, blink.obj.activeSelf);
+		}
 	}
 
 	[Fact]
