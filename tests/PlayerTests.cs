@@ -15,11 +15,7 @@ public class PlayerTests : SceneTest
 		Assert.Equal(1f, player.transform.position.x, 3);
 		Assert.False(player.GetComponent<SpriteRenderer>().flipX);
 		Assert.Equal(6f, player.GetComponent<Animator>().GetFloat("Speed_h"));
-		for (int i = 0; i < 20; i++)
-		{
-			Input.axes["Horizontal"] = -1;
-			SceneManager.Frame(1 / 120f);
-		}
+		Play(20, "Horizontal", -1, deltaTime: 1 / 120f);
 		Assert.Equal(0f, player.transform.position.x, 3);
 		Assert.True(player.GetComponent<SpriteRenderer>().flipX);
 		Play(1);

@@ -31,8 +31,8 @@ public abstract class SceneTest
 	protected static GameObject PlayerObject(float x = 0, float y = 0) =>
 		Make("Player", x, y, typeof(Player), typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
 
-	// Runs frames of 1/60 s, with an axis and a key held in each.
-	protected static void Play(int frames, string axis = null, float value = 0, string key = null)
+	// Runs frames of 1/60 s unless told otherwise, with an axis and a key held in each.
+	protected static void Play(int frames, string axis = null, float value = 0, string key = null, float deltaTime = 1 / 60f)
 	{
 		for (int i = 0; i < frames; i++)
 		{
@@ -40,7 +40,7 @@ public abstract class SceneTest
 				Input.axes[axis] = value;
 			if (key != null)
 				Input.keysDown.Add(key);
-			SceneManager.Frame(1 / 60f);
+			SceneManager.Frame(deltaTime);
 		}
 	}
 
