@@ -10,23 +10,17 @@ public class BossMove : MonoBehaviour
 
     public virtual void Update()
     {
-        bool k = true;
         jumpTime += Time.deltaTime;
         // move is never reset, so the slide continues for good once it starts.
         if (jumpTime > jumpRate)
             move = true;
 
-        if (move == k)
+        if (move)
         {
-            Vector3 temp;
-            float n;
-
-            temp = transform.position;
+            Vector3 temp = transform.position;
 
             // Fixed 0.1 units per frame, so 6 units a second at 60 fps.
-            n = transform.position.x + 0.1f;
-
-            temp.x = n;
+            temp.x += 0.1f;
             transform.position = temp;
         }
     }

@@ -24,7 +24,7 @@ public class Bullet : MonoBehaviour
     }
     public virtual void Update()
     {
-        rb2D.MovePosition((Vector2)rb2D.position + ((Vector2)(((Vector3)(direction * speed)) * Time.deltaTime)));
+        rb2D.MovePosition(rb2D.position + (Vector2)(direction * speed * Time.deltaTime));
     }
     public virtual void OnTriggerEnter2D(Collider2D col)
     {

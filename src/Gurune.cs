@@ -23,8 +23,8 @@ public class gurune : MonoBehaviour
 
 	public virtual void Start()
 	{
-		animator = (Animator) GetComponent(typeof(Animator));
-		attackAudio = (AudioSource) GetComponent(typeof(AudioSource));
+		animator = GetComponent<Animator>();
+		attackAudio = GetComponent<AudioSource>();
 	}
 
 	public virtual void Update()
@@ -39,27 +39,24 @@ public class gurune : MonoBehaviour
 				bakuhatu = true;
 				animator.SetBool("bakuhatu", true);
 				attackAudio.PlayOneShot(attacks, attackAudioTime);
-				UnityEngine.Object.Destroy((UnityEngine.Object) gameObject, 0.664f);
+				Destroy(gameObject, 0.664f);
 			}
 		}
 	}
 
 	public virtual GameObject LoadBullet()
 	{
-		GameObject bullet = null;
-		bullet = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) prefab);
+		GameObject bullet = (GameObject) Instantiate(prefab);
 		bullet.transform.position = transform.position + new Vector3(0, - 8, 0);
 		return bullet;
 	}
 
 	public virtual void OnCollisionEnter2D(Collision2D coll)
 	{
-		bool flag = false;
-		flag = true;
 		if (coll.gameObject.tag == "Player" || coll.gameObject.tag == "obj")
 		{
 			// Contact during the explosion deals 5 damage, otherwise 1.
-			if (bakuhatu == flag)
+			if (bakuhatu)
 				coll.gameObject.SendMessage("ApplyDamage", 5, SendMessageOptions.DontRequireReceiver);
 			 else
 				coll.gameObject.SendMessage("ApplyDamage", 1, SendMessageOptions.DontRequireReceiver);
@@ -78,7 +75,7 @@ public class gurune : MonoBehaviour
 	public virtual void Dead()
 	{
 		ScoreSystem.score += score;
-		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -23,8 +23,8 @@ public class hando : MonoBehaviour
 
 	public virtual void Start()
 	{
-		animator = (Animator) GetComponent(typeof(Animator));
-		attackAudio = (AudioSource) GetComponent(typeof(AudioSource));
+		animator = GetComponent<Animator>();
+		attackAudio = GetComponent<AudioSource>();
 		attackAudioTime = 5;
 	}
 
@@ -52,8 +52,7 @@ public class hando : MonoBehaviour
 
 	public virtual GameObject LoadBullet()
 	{
-		GameObject handoBullet = null;
-		handoBullet = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) prefab1);
+		GameObject handoBullet = (GameObject) Instantiate(prefab1);
 		// The bullet spawns slightly left of and above the enemy; the caller is given null rather
 		// than the bullet.
 		handoBullet.transform.position = transform.position + new Vector3(- 0.5f, 0.2f, 1);
@@ -75,7 +74,7 @@ public class hando : MonoBehaviour
 
 	public virtual void Dead()
 	{
-		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

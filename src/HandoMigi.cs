@@ -25,8 +25,8 @@ public class HandoMigi : MonoBehaviour
 
 	public virtual void Start()
 	{
-		animator = (Animator) GetComponent(typeof(Animator));
-		attackAudio = (AudioSource) GetComponent(typeof(AudioSource));
+		animator = GetComponent<Animator>();
+		attackAudio = GetComponent<AudioSource>();
 	}
 
 	/// <summary>
@@ -52,8 +52,7 @@ public class HandoMigi : MonoBehaviour
 
 	public virtual GameObject LoadBullet()
 	{
-		GameObject handoBullet = null;
-		handoBullet = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) prefab1);
+		GameObject handoBullet = (GameObject) Instantiate(prefab1);
 		handoBullet.transform.position = transform.position + new Vector3(0.5f, 0.2f, 0);
 		return null;
 	}
@@ -74,7 +73,7 @@ public class HandoMigi : MonoBehaviour
 	public virtual void Dead()
 	{
 		ScoreSystem.score += score;
-		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -105,7 +105,7 @@ public class MoveEnemys : MonoBehaviour {
 		{
 			// GameObject.Find runs on every frame of this phase and returns null if "kibako2" is
 			// missing, which would throw on the next line.
-			targetObject0 = GameObject.Find("kibako2") as GameObject;	
+			targetObject0 = GameObject.Find("kibako2");	
 			Vector3 speP = targetObject0.transform.position - transform.position;
 			if ( 1 < Mathf.Abs( speP.x ) )
 			{
@@ -127,7 +127,7 @@ public class MoveEnemys : MonoBehaviour {
 		// This block runs on only one frame: it takes a single step toward "kibako3", resets the
 		// cycle and points back at "kibako" for the next loop.
 		if(moveTime > 15){//リセット
-			targetObject0 = GameObject.Find("kibako3") as GameObject;
+			targetObject0 = GameObject.Find("kibako3");
 			Vector3 speP = targetObject0.transform.position - transform.position;
 			if ( 1 < Mathf.Abs( speP.x ) )
 			{
@@ -139,7 +139,7 @@ public class MoveEnemys : MonoBehaviour {
 
 			}
 			moveTime = 0;	
-			targetObject0 = GameObject.Find("kibako") as GameObject;	
+			targetObject0 = GameObject.Find("kibako");	
 
 		}
 		

@@ -365,14 +365,10 @@ public class dasyutu : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D other)
 	{
-		MonoBehaviour r = null;
-		MonoBehaviour r1 = null;
 		if (!(other.gameObject.tag == "Player"))
 			return;
-		r = ((Player) other.gameObject.GetComponent(typeof(Player)));
-		r.enabled = false;
-		r1 = ((dasyutuCount) other.gameObject.GetComponent(typeof(dasyutuCount)));
-		r1.enabled = false;
+		other.gameObject.GetComponent<Player>().enabled = false;
+		other.gameObject.GetComponent<dasyutuCount>().enabled = false;
 	}
 
 	public virtual void Main()

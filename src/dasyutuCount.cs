@@ -11,23 +11,19 @@ public class dasyutuCount : MonoBehaviour
 	[NonSerialized] public static float dasyutuTime = 50;
 	public virtual void Start()
 	{
-		animator = (Animator) GetComponent(typeof(Animator));
+		animator = GetComponent<Animator>();
 		dasyutuTime = 50;
 	}
 
 	public virtual void Update()
 	{
-		MonoBehaviour r = null;
-		MonoBehaviour r2 = null;
 		dasyutuTime -= Time.deltaTime;
 		// Once time reaches zero this script and Player disable themselves, so the death animation
 		// flag is set only once.
 		if (!(dasyutuTime > 0))
 		{
-			r = ((dasyutuCount) GetComponent(typeof(dasyutuCount)));
-			r.enabled = false;
-			r2 = ((Player) GetComponent(typeof(Player)));
-			r2.enabled = false;
+			GetComponent<dasyutuCount>().enabled = false;
+			GetComponent<Player>().enabled = false;
 			animator.SetBool("desu", true);
 		}
 	}

@@ -8,7 +8,7 @@ public class desu : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D coll)
 	{
-		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -15,27 +15,24 @@ public class enemyBulletMigi : MonoBehaviour
 
 	public virtual void Start()
 	{
-		rb2D = (Rigidbody2D) GetComponent(typeof(Rigidbody2D));
+		rb2D = GetComponent<Rigidbody2D>();
 	}
 
 	public virtual void Update()
 	{
-		Vector2 temp = default(Vector2);
-		temp = (Vector2) direction;
 		// Adds the direction, so by default this bullet travels right.
-		rb2D.MovePosition(rb2D.position + temp * speed * Time.deltaTime);
+		rb2D.MovePosition(rb2D.position + (Vector2) direction * speed * Time.deltaTime);
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D col)
 	{
-		GameObject bullet = null;
 		// Ground tagged zimen is not in this list, so this bullet passes through it.
-		if (((Component) col).gameObject.tag == "Player" || ((Component) col).gameObject.tag == "obj")
+		if (col.gameObject.tag == "Player" || col.gameObject.tag == "obj")
 		{
-			((Component) col).gameObject.SendMessage("ApplyDamage", 1, SendMessageOptions.DontRequireReceiver);
-			bullet = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) prefab);
+			col.gameObject.SendMessage("ApplyDamage", 1, SendMessageOptions.DontRequireReceiver);
+			GameObject bullet = (GameObject) Instantiate(prefab);
 			bullet.transform.position = transform.position;
-			UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+			Destroy(gameObject);
 		}
 	}
 

@@ -14,11 +14,9 @@ public class gameover_image : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = 5 + playery;
 		Vector3 vector = transform.position;
-		vector.y = num;
-		Vector3 vec = vector;
-		transform.position = vec;
+		vector.y = 5 + playery;
+		transform.position = vector;
 	}
 
 	public virtual void Main()

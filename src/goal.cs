@@ -19,7 +19,6 @@ public class goal : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D other)
 	{
-		MonoBehaviour go = null;
 		if (!(other.gameObject.tag == "Player"))
 			return;
 		isGrounded = true;
@@ -28,15 +27,11 @@ public class goal : MonoBehaviour
 		uiButton2.SetActive(true);
 		obj.SetActive(true);
 		uiEvent.SetSelectedGameObject(uiButton);
-		go = ((Player) other.gameObject.GetComponent(typeof(Player)));
-		go.enabled = false;
-		escape = ((dasyutuCount) other.gameObject.GetComponent(typeof(dasyutuCount)));
+		other.gameObject.GetComponent<Player>().enabled = false;
+		escape = other.gameObject.GetComponent<dasyutuCount>();
 		// The countdown is optional on the player, so it is disabled only when present.
-		if ((UnityEngine.Object) escape != (UnityEngine.Object) null)
-		{
-			go = ((dasyutuCount) other.gameObject.GetComponent(typeof(dasyutuCount)));
-			go.enabled = false;
-		}
+		if (escape != null)
+			escape.enabled = false;
 	}
 
 	/// <summary>

@@ -27,16 +27,10 @@ public class greneMove : MonoBehaviour
 	{
 		// Moves a fixed step each frame, not scaled by deltaTime, so speed depends on frame rate;
 		// at angle 0 with speed 0.05 x grows by 0.05 per frame.
-		float num = transform.position.x + speed.x * Mathf.Cos(rad);
-		float num1 = transform.position.y + speed.y * Mathf.Sin(rad);
 		Vector3 vector = transform.position;
-		vector.x = num;
-		Vector3 vec = vector;
-		transform.position = vec;
-		vector = transform.position;
-		vector.y = num1;
-		Vector3 vec1 = vector;
-		transform.position = vec1;
+		vector.x += speed.x * Mathf.Cos(rad);
+		vector.y += speed.y * Mathf.Sin(rad);
+		transform.position = vector;
 	}
 
 	public virtual void Main()

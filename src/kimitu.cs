@@ -34,7 +34,7 @@ public class kimitu : MonoBehaviour
 
 	public virtual void Dead()
 	{
-		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

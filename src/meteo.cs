@@ -20,9 +20,9 @@ public class meteo : MonoBehaviour
 
 	public virtual void Start()
 	{
-		rb2D = (Rigidbody2D) GetComponent(typeof(Rigidbody2D));
-		animator = (Animator) GetComponent(typeof(Animator));
-		attackAudio = (AudioSource) GetComponent(typeof(AudioSource));
+		rb2D = GetComponent<Rigidbody2D>();
+		animator = GetComponent<Animator>();
+		attackAudio = GetComponent<AudioSource>();
 		// The sound is started once, when the meteor appears.
 		attackAudio.PlayOneShot(attacks, attackAudioTime);
 	}
@@ -38,14 +38,13 @@ public class meteo : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D col)
 	{
-		GameObject meteoEffect = null;
 		// The meteor breaks on the player, obj or ground, spawning an effect 0.5 above it and
 		// nearer the camera, and deals no damage here.
-		if (((Component) col).gameObject.tag == "Player" || ((Component) col).gameObject.tag == "obj" || ((Component) col).gameObject.tag == "zimen")
+		if (col.gameObject.tag == "Player" || col.gameObject.tag == "obj" || col.gameObject.tag == "zimen")
 		{
-			meteoEffect = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) prefab);
+			GameObject meteoEffect = (GameObject) Instantiate(prefab);
 			meteoEffect.transform.position = transform.position + new Vector3(0, 0.5f, - 1);
-			UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+			Destroy(gameObject);
 		}
 	}
 

@@ -86,7 +86,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
 		internal virtual Component Copy(GameObject to)
 		{
