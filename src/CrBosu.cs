@@ -13,9 +13,9 @@ public class CrBosu : MonoBehaviour
 	{
 		// Same follow as cr, but the upper x limit is 10, so the camera stops sooner on this map.
 		transform.position = new Vector3(Player.transform.position.x, 0, -9.18f);
-		if (!(transform.position.x >= -10))
+		if (transform.position.x < -10)
 			transform.position = new Vector3(- 10, 0, -9.18f);
-		if (!(transform.position.x < 10))
+		if (transform.position.x >= 10)
 			transform.position = new Vector3(10, 0, -9.18f);
 	}
 

@@ -34,7 +34,7 @@ public class gurune : MonoBehaviour
 		if (!bakuhatu)
 		{
 			BulletTime += Time.deltaTime;
-			if (!(BulletTime <= BulletRate))
+			if (BulletTime > BulletRate)
 			{
 				bakuhatu = true;
 				animator.SetBool("bakuhatu", true);
@@ -68,7 +68,7 @@ public class gurune : MonoBehaviour
 		life -= damage;
 		// Life at zero or below destroys the enemy; with life 3 and 1 damage per hit that takes
 		// three hits.
-		if (!(life > 0))
+		if (life <= 0)
 			Dead();
 	}
 

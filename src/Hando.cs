@@ -35,7 +35,7 @@ public class hando : MonoBehaviour
 	public virtual void Update()
 	{
 		BulletTime += Time.deltaTime;
-		if (!(BulletTime <= BulletRate))
+		if (BulletTime > BulletRate)
 		{
 			BulletTime = 0;
 			attackAudio.PlayOneShot(attacks, attackAudioTime);
@@ -43,7 +43,7 @@ public class hando : MonoBehaviour
 		}
 
 		StopTime += Time.deltaTime;
-		if (!(StopTime <= StopRate))
+		if (StopTime > StopRate)
 		{
 			BulletTime = 0;
 			StopTime = 0;
@@ -68,7 +68,7 @@ public class hando : MonoBehaviour
 	public virtual void ApplyDamage(float damage)
 	{
 		life -= damage;
-		if (!(life > 0))
+		if (life <= 0)
 			Dead();
 	}
 

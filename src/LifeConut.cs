@@ -28,64 +28,64 @@ public class LifeConut : MonoBehaviour
 	public virtual void Update()
 	{
 		// Life of 10 or below shows obj; the later checks hide it again once life is 9 or below.
-		if (!(Player.life > 10))
+		if (Player.life <= 10)
 			obj.SetActive(true);
 
-		if (!(Player.life > 9))
+		if (Player.life <= 9)
 		{
 			obj.SetActive(false);
 			obj2.SetActive(true);
 		}
 
-		if (!(Player.life > 8))
+		if (Player.life <= 8)
 		{
 			obj.SetActive(false);
 			obj3.SetActive(true);
 		}
 
-		if (!(Player.life > 7))
+		if (Player.life <= 7)
 		{
 			obj.SetActive(false);
 			obj4.SetActive(true);
 		}
 
-		if (!(Player.life > 6))
+		if (Player.life <= 6)
 		{
 			obj.SetActive(false);
 			obj5.SetActive(true);
 		}
 
-		if (!(Player.life > 5))
+		if (Player.life <= 5)
 		{
 			obj.SetActive(false);
 			obj6.SetActive(true);
 		}
 
-		if (!(Player.life > 4))
+		if (Player.life <= 4)
 		{
 			obj.SetActive(false);
 			obj7.SetActive(true);
 		}
 
-		if (!(Player.life > 3))
+		if (Player.life <= 3)
 		{
 			obj.SetActive(false);
 			obj8.SetActive(true);
 		}
 
-		if (!(Player.life > 2))
+		if (Player.life <= 2)
 		{
 			obj.SetActive(false);
 			obj9.SetActive(true);
 		}
 
-		if (!(Player.life > 1))
+		if (Player.life <= 1)
 		{
 			obj.SetActive(false);
 			obj10.SetActive(true);
 		}
 
-		if (!(Player.life > 0))
+		if (Player.life <= 0)
 		{
 			obj.SetActive(false);
 			obj11.SetActive(true);

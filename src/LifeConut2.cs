@@ -31,64 +31,64 @@ public class LifeConut2 : MonoBehaviour
 			shown.SetActive(false);
 
 		// Any life of zero or above shows obj11 first.
-		if (!(Player.life < 0))
+		if (Player.life >= 0)
 			obj11.SetActive(true);
 
-		if (!(Player.life < 1))
+		if (Player.life >= 1)
 		{
 			obj11.SetActive(false);
 			obj10.SetActive(true);
 		}
 
-		if (!(Player.life < 2))
+		if (Player.life >= 2)
 		{
 			obj10.SetActive(false);
 			obj9.SetActive(true);
 		}
 
-		if (!(Player.life < 3))
+		if (Player.life >= 3)
 		{
 			obj9.SetActive(false);
 			obj8.SetActive(true);
 		}
 
-		if (!(Player.life < 4))
+		if (Player.life >= 4)
 		{
 			obj8.SetActive(false);
 			obj7.SetActive(true);
 		}
 
-		if (!(Player.life < 5))
+		if (Player.life >= 5)
 		{
 			obj7.SetActive(false);
 			obj6.SetActive(true);
 		}
 
-		if (!(Player.life < 6))
+		if (Player.life >= 6)
 		{
 			obj6.SetActive(false);
 			obj5.SetActive(true);
 		}
 
-		if (!(Player.life < 7))
+		if (Player.life >= 7)
 		{
 			obj5.SetActive(false);
 			obj4.SetActive(true);
 		}
 
-		if (!(Player.life < 8))
+		if (Player.life >= 8)
 		{
 			obj4.SetActive(false);
 			obj3.SetActive(true);
 		}
 
-		if (!(Player.life < 9))
+		if (Player.life >= 9)
 		{
 			obj3.SetActive(false);
 			obj2.SetActive(true);
 		}
 
-		if (!(Player.life < 10))
+		if (Player.life >= 10)
 		{
 			obj2.SetActive(false);
 			obj.SetActive(true);

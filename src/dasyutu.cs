@@ -34,13 +34,13 @@ public class dasyutu : MonoBehaviour
 	public virtual void Update()
 	{
 		// At 50 or below the tens 50 and units 0 show; at 49 they give way to 40 and 9.
-		if (!(dasyutuCount.dasyutuTime > 50))
+		if (dasyutuCount.dasyutuTime <= 50)
 		{
 			obj0.SetActive(true);
 			obj50.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 49))
+		if (dasyutuCount.dasyutuTime <= 49)
 		{
 			obj50.SetActive(false);
 			obj0.SetActive(false);
@@ -48,55 +48,55 @@ public class dasyutu : MonoBehaviour
 			obj9.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 48))
+		if (dasyutuCount.dasyutuTime <= 48)
 		{
 			obj9.SetActive(false);
 			obj8.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 47))
+		if (dasyutuCount.dasyutuTime <= 47)
 		{
 			obj8.SetActive(false);
 			obj7.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 46))
+		if (dasyutuCount.dasyutuTime <= 46)
 		{
 			obj7.SetActive(false);
 			obj6.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 45))
+		if (dasyutuCount.dasyutuTime <= 45)
 		{
 			obj6.SetActive(false);
 			obj5.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 44))
+		if (dasyutuCount.dasyutuTime <= 44)
 		{
 			obj5.SetActive(false);
 			obj4.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 43))
+		if (dasyutuCount.dasyutuTime <= 43)
 		{
 			obj4.SetActive(false);
 			obj3.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 42))
+		if (dasyutuCount.dasyutuTime <= 42)
 		{
 			obj3.SetActive(false);
 			obj2.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 41))
+		if (dasyutuCount.dasyutuTime <= 41)
 		{
 			obj2.SetActive(false);
 			obj1.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 40))
+		if (dasyutuCount.dasyutuTime <= 40)
 		{
 			obj1.SetActive(false);
 			obj0.SetActive(true);
@@ -104,7 +104,7 @@ public class dasyutu : MonoBehaviour
 
 		// Crossing each multiple of ten swaps the tens object down and restarts units at 9, e.g.
 		// 39.5 shows 40 and 0, 39.0 shows 30 and 9.
-		if (!(dasyutuCount.dasyutuTime > 39))
+		if (dasyutuCount.dasyutuTime <= 39)
 		{
 			obj40.SetActive(false);
 			obj0.SetActive(false);
@@ -112,61 +112,61 @@ public class dasyutu : MonoBehaviour
 			obj9.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 38))
+		if (dasyutuCount.dasyutuTime <= 38)
 		{
 			obj9.SetActive(false);
 			obj8.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 37))
+		if (dasyutuCount.dasyutuTime <= 37)
 		{
 			obj8.SetActive(false);
 			obj7.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 36))
+		if (dasyutuCount.dasyutuTime <= 36)
 		{
 			obj7.SetActive(false);
 			obj6.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 35))
+		if (dasyutuCount.dasyutuTime <= 35)
 		{
 			obj6.SetActive(false);
 			obj5.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 34))
+		if (dasyutuCount.dasyutuTime <= 34)
 		{
 			obj5.SetActive(false);
 			obj4.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 33))
+		if (dasyutuCount.dasyutuTime <= 33)
 		{
 			obj4.SetActive(false);
 			obj3.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 32))
+		if (dasyutuCount.dasyutuTime <= 32)
 		{
 			obj3.SetActive(false);
 			obj2.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 31))
+		if (dasyutuCount.dasyutuTime <= 31)
 		{
 			obj2.SetActive(false);
 			obj1.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 30))
+		if (dasyutuCount.dasyutuTime <= 30)
 		{
 			obj1.SetActive(false);
 			obj0.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 29))
+		if (dasyutuCount.dasyutuTime <= 29)
 		{
 			obj0.SetActive(false);
 			obj30.SetActive(false);
@@ -174,61 +174,61 @@ public class dasyutu : MonoBehaviour
 			obj20.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 28))
+		if (dasyutuCount.dasyutuTime <= 28)
 		{
 			obj9.SetActive(false);
 			obj8.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 27))
+		if (dasyutuCount.dasyutuTime <= 27)
 		{
 			obj8.SetActive(false);
 			obj7.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 26))
+		if (dasyutuCount.dasyutuTime <= 26)
 		{
 			obj7.SetActive(false);
 			obj6.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 25))
+		if (dasyutuCount.dasyutuTime <= 25)
 		{
 			obj6.SetActive(false);
 			obj5.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 24))
+		if (dasyutuCount.dasyutuTime <= 24)
 		{
 			obj5.SetActive(false);
 			obj4.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 23))
+		if (dasyutuCount.dasyutuTime <= 23)
 		{
 			obj4.SetActive(false);
 			obj3.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 22))
+		if (dasyutuCount.dasyutuTime <= 22)
 		{
 			obj3.SetActive(false);
 			obj2.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 21))
+		if (dasyutuCount.dasyutuTime <= 21)
 		{
 			obj2.SetActive(false);
 			obj1.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 20))
+		if (dasyutuCount.dasyutuTime <= 20)
 		{
 			obj1.SetActive(false);
 			obj0.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 19))
+		if (dasyutuCount.dasyutuTime <= 19)
 		{
 			obj20.SetActive(false);
 			obj0.SetActive(false);
@@ -236,111 +236,111 @@ public class dasyutu : MonoBehaviour
 			obj9.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 18))
+		if (dasyutuCount.dasyutuTime <= 18)
 		{
 			obj9.SetActive(false);
 			obj8.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 17))
+		if (dasyutuCount.dasyutuTime <= 17)
 		{
 			obj8.SetActive(false);
 			obj7.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 16))
+		if (dasyutuCount.dasyutuTime <= 16)
 		{
 			obj7.SetActive(false);
 			obj6.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 15))
+		if (dasyutuCount.dasyutuTime <= 15)
 		{
 			obj6.SetActive(false);
 			obj5.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 14))
+		if (dasyutuCount.dasyutuTime <= 14)
 		{
 			obj5.SetActive(false);
 			obj4.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 13))
+		if (dasyutuCount.dasyutuTime <= 13)
 		{
 			obj4.SetActive(false);
 			obj3.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 12))
+		if (dasyutuCount.dasyutuTime <= 12)
 		{
 			obj3.SetActive(false);
 			obj2.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 11))
+		if (dasyutuCount.dasyutuTime <= 11)
 		{
 			obj2.SetActive(false);
 			obj1.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 10))
+		if (dasyutuCount.dasyutuTime <= 10)
 		{
 			obj1.SetActive(false);
 			obj0.SetActive(true);
 		}
 
 		// Below ten no tens object is shown, only a single units digit.
-		if (!(dasyutuCount.dasyutuTime > 9))
+		if (dasyutuCount.dasyutuTime <= 9)
 		{
 			obj10.SetActive(false);
 			obj0.SetActive(false);
 			obj9.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 8))
+		if (dasyutuCount.dasyutuTime <= 8)
 		{
 			obj9.SetActive(false);
 			obj8.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 7))
+		if (dasyutuCount.dasyutuTime <= 7)
 		{
 			obj8.SetActive(false);
 			obj7.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 6))
+		if (dasyutuCount.dasyutuTime <= 6)
 		{
 			obj7.SetActive(false);
 			obj6.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 5))
+		if (dasyutuCount.dasyutuTime <= 5)
 		{
 			obj6.SetActive(false);
 			obj5.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 4))
+		if (dasyutuCount.dasyutuTime <= 4)
 		{
 			obj5.SetActive(false);
 			obj4.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 3))
+		if (dasyutuCount.dasyutuTime <= 3)
 		{
 			obj4.SetActive(false);
 			obj3.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 2))
+		if (dasyutuCount.dasyutuTime <= 2)
 		{
 			obj3.SetActive(false);
 			obj2.SetActive(true);
 		}
 
-		if (!(dasyutuCount.dasyutuTime > 1))
+		if (dasyutuCount.dasyutuTime <= 1)
 		{
 			obj2.SetActive(false);
 			obj1.SetActive(true);
@@ -348,7 +348,7 @@ public class dasyutu : MonoBehaviour
 
 		// At zero or below the menu buttons, panel and event object are shown; this block runs
 		// again every frame after time runs out.
-		if (!(dasyutuCount.dasyutuTime > 0))
+		if (dasyutuCount.dasyutuTime <= 0)
 		{
 			obj1.SetActive(false);
 			obj0.SetActive(true);
@@ -365,7 +365,7 @@ public class dasyutu : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D other)
 	{
-		if (!(other.gameObject.tag == "Player"))
+		if (other.gameObject.tag != "Player")
 			return;
 		other.gameObject.GetComponent<Player>().enabled = false;
 		other.gameObject.GetComponent<dasyutuCount>().enabled = false;

@@ -20,7 +20,7 @@ public class dasyutuCount : MonoBehaviour
 		dasyutuTime -= Time.deltaTime;
 		// Once time reaches zero this script and Player disable themselves, so the death animation
 		// flag is set only once.
-		if (!(dasyutuTime > 0))
+		if (dasyutuTime <= 0)
 		{
 			GetComponent<dasyutuCount>().enabled = false;
 			GetComponent<Player>().enabled = false;

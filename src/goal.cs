@@ -19,7 +19,7 @@ public class goal : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D other)
 	{
-		if (!(other.gameObject.tag == "Player"))
+		if (other.gameObject.tag != "Player")
 			return;
 		isGrounded = true;
 		getItem = true;

@@ -8,10 +8,10 @@ public class tenmetu : MonoBehaviour {
 	public static float tenmetuTime = 5;
 	void Update () {
 		tenmetuTime += Time.deltaTime;
-		if (!(tenmetuTime<=3)) {
+		if (tenmetuTime>3) {
 			obj.SetActive (true);
 		}
-		if (!(tenmetuTime<=4)) {
+		if (tenmetuTime>4) {
 			obj.SetActive (false);
 			tenmetuTime = 0;
 		}
