@@ -21,8 +21,6 @@ public class AllBullet1 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Fixed step per frame, not scaled by deltaTime or speed, so flight speed follows the
         // frame rate: at 60 fps this is 12 units a second on each axis.
         transform.Translate(-0.2f, -0.2f, 0);

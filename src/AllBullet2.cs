@@ -21,8 +21,6 @@ public class AllBullet2 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Fixed step of 0.2 right and 0.2 down per frame, independent of deltaTime and speed, so
         // at 30 fps it covers 6 units a second on each axis.
         transform.Translate(0.2f, -0.2f, 0);

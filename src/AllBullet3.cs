@@ -21,8 +21,6 @@ public class AllBullet3 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // A per-frame step with no deltaTime factor: 0.2 units to the left every frame, so 12
         // units a second at 60 fps.
         transform.Translate(-0.2f, 0, 0);

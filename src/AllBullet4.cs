@@ -21,8 +21,6 @@ public class AllBullet4 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Frame-rate dependent: 0.2 units right each frame regardless of speed, so 12 units a
         // second at 60 fps.
         transform.Translate(0.2f, 0, 0);

@@ -22,8 +22,6 @@ public class AllBullet5 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Fixed 0.2 units down per frame; speed and deltaTime have no effect on this motion, so 12
         // units a second at 60 fps.
         transform.Translate(0, -0.2f, 0);

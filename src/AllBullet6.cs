@@ -20,8 +20,6 @@ public class AllBullet6 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Moves 0.4 left for every 0.2 down each frame, a 2:1 slope, unscaled by deltaTime.
         transform.Translate(-0.4f, -0.2f, 0);
     }

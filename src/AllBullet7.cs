@@ -20,8 +20,6 @@ public class AllBullet7 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // 0.4 right and 0.2 down per frame, so at 60 fps that is 24 units right and 12 down each
         // second.
         transform.Translate(0.4f, -0.2f, 0);

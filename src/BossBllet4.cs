@@ -25,8 +25,6 @@ public class BossBllet4 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Translate moves in local space, so rotating the prefab rotates its path too.
         transform.Translate(0.2f, -0.2f, 0);
     }

@@ -25,8 +25,6 @@ public class BossBullet : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Per-frame translate, not time-scaled: 0.2 units right each frame.
         transform.Translate(0.2f, 0, 0);
     }

@@ -25,8 +25,6 @@ public class BossBullet2 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Per-frame step, not time-scaled: 0.2 units left each frame, so 12 units a second at 60
         // fps.
         transform.Translate(-0.2f, 0, 0);

@@ -25,8 +25,6 @@ public class BossBullet3 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // 0.2 up and 0.2 right each frame; a slower frame rate slows the bullet.
         transform.Translate(0.2f, 0.2f, 0);
     }

@@ -25,8 +25,6 @@ public class BossBullet5 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // Local-space step of 0.2 left and 0.2 up each frame, not scaled by time.
         transform.Translate(-0.2f, 0.2f, 0);
     }

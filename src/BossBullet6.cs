@@ -25,8 +25,6 @@ public class BossBullet6 : MonoBehaviour
     }
     public virtual void Update()
     {
-        float vertival = Input.GetAxis("Vertical") * speed;
-        vertival *= Time.deltaTime;
         // 0.2 left and 0.2 down each frame; motion follows the frame rate.
         transform.Translate(-0.2f, -0.2f, 0);
     }

@@ -19,10 +19,6 @@ public class SyotoganBulletMigi : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// get the input values
-		float v = Input.GetAxis( "Vertical" ) * speed;
-		// convert the values to meters per second, not frames per update
-		v *= Time.deltaTime;
 		// basic movement
 		transform.Translate(0.2f, 0, 0);
 	}

@@ -29,9 +29,6 @@ public class meteo : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float dir = default(float);
-		dir = Input.GetAxis("Vertical") * speed;
-		dir *= Time.deltaTime;
 		// Falls a fixed 0.2 units per frame, not scaled by deltaTime.
 		transform.Translate(0, - 0.2f, 0);
 	}

@@ -22,12 +22,8 @@ public class misairu : MonoBehaviour {
 	public virtual void Update () 
 	{
 		
-		//キーを入力した時に移動するよう指示。
-		float pos = Input.GetAxis("Vertical") * speed;
-		//時間あたりの移動量に変更
-		pos *= Time.deltaTime;
-		// The fall is a fixed 0.2 units per frame, so the speed depends on frame rate; the
-		// computed pos and direction never affect movement.
+		// The fall is a fixed 0.2 units per frame, so the speed depends on frame rate;
+		// direction never affects movement.
 		transform.Translate(0,-0.2f,0);
 		
 		

@@ -17,10 +17,6 @@ public class syotoganBullet1 : MonoBehaviour {
 	public virtual void Update () 
 	{
 		
-		//キーを入力した時に移動するよう指示。
-		float pos = Input.GetAxis("Vertical") * speed;
-		//時間あたりの移動量に変更
-		pos *= Time.deltaTime;
 		//ここでX方向の移動量で移動。
 		transform.Translate(-0.2f,0,0);
 		

@@ -15,10 +15,6 @@ public class syotoganMove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// get the input values
-		float v = Input.GetAxis( "Vertical" ) * speed;
-		// convert the values to meters per second, not frames per update
-		v *= Time.deltaTime;
 		// basic movement
 		transform.Translate(-0.2f, 0, 0);
 	}

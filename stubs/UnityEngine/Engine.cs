@@ -127,8 +127,7 @@ namespace UnityEngine
 	{
 		public static Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static HashSet<string> keysDown = new HashSet<string>();
-		public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
-		public static float GetAxisRaw(string axisName) => GetAxis(axisName);
+		public static float GetAxisRaw(string axisName) => axes.GetValueOrDefault(axisName);
 		public static bool GetKeyDown(string name) => keysDown.Contains(name);
 		public static bool GetKeyDown(KeyCode key) => GetKeyDown(key.ToString().ToLower());
 	}
